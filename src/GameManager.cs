@@ -1264,7 +1264,8 @@ public class GameManager : MonoBehaviour
      */
     public void showHintNative()
     {
-        isNowAdfuri3 = true;
+        // setAdFuriPanel3 shows the ad only while the flag is clear, and sets it again.
+        isNowAdfuri3 = false;
         setAdFuriPanel3(panelObj3);
     }
 
