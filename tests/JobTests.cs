@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using SocialConnector;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>One test for each job in the list of jobs, started as the game starts.</summary>
@@ -124,10 +127,10 @@ public class JobTests
 
         Play.Tap("ItemManager pushItemBtn01");
         Assert.Equal("Item_Glue_00", items.getSelectItemName());
-        Assert.Equal(1f, items.ItemListButton[1].GetComponent<UnityEngine.UI.Image>().color.a);
+        Assert.Equal(1f, items.ItemListButton[1].GetComponent<Image>().color.a);
         Play.Tap("ItemManager pushItemBtn00");
         Assert.Equal("Item_YellowCardKey_00", items.getSelectItemName());
-        Assert.Equal(0.4f, items.ItemListButton[1].GetComponent<UnityEngine.UI.Image>().color.a);
+        Assert.Equal(0.4f, items.ItemListButton[1].GetComponent<Image>().color.a);
 
         Play.Tap("ItemManager pushItemBtn00");
         Assert.True(items.ItemPanel.activeSelf);
@@ -249,7 +252,7 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("checkBarrel00"));
         Assert.Equal("sp_Room00_01", Play.SpriteOf(game.roomObjects[0]));
         Assert.True(game.Btn_Get_ExtraItem_03.activeSelf);
-        Assert.False(Play.Find<SocialConnector.MenuObject>().HintBtnObj.activeSelf);
+        Assert.False(Play.Find<MenuObject>().HintBtnObj.activeSelf);
 
         Play.Tap("GameManager Btn_R03_Get_ExtraItem_00", "GameManager Btn_R02_Get_ExtraItem_01", "GameManager Btn_R03_Get_ExtraItem_02",
             "GameManager Btn_R05_Get_ExtraItem_03");
@@ -326,14 +329,14 @@ public class JobTests
         Play.Start();
         SoundManager sound = Play.Find<SoundManager>();
         Play.Tap("MenuObject openVolCanvas");
-        Assert.True(Play.Find<SocialConnector.MenuObject>().volumeCanvas.activeSelf);
+        Assert.True(Play.Find<MenuObject>().volumeCanvas.activeSelf);
         Play.Tap("slider set_value 0.7", "BgmSlider set_value 0.2");
         Assert.Equal(0.7f, sound.audioSource.volume);
         Assert.Equal(0.2f, sound.bgmSource.volume);
         Assert.Equal(0.7f, PlayerPrefs.GetFloat("SEVol"));
         Assert.Equal(0.2f, PlayerPrefs.GetFloat("BGMVol"));
         Play.Tap("MenuObject closeVolCanvas");
-        Assert.False(Play.Find<SocialConnector.MenuObject>().volumeCanvas.activeSelf);
+        Assert.False(Play.Find<MenuObject>().volumeCanvas.activeSelf);
 
         Play.Load("GameScene");
         sound = Play.Find<SoundManager>();
@@ -346,7 +349,7 @@ public class JobTests
     public void Job14_TheRewardedVideoUnlocksTheHintAndTheAnswerOfTheStage()
     {
         Play.Start();
-        var menu = Play.Find<SocialConnector.MenuObject>();
+        var menu = Play.Find<MenuObject>();
         Play.Tap("GameManager Btn_R01_Get_YellowCardKey_00", "GameManager menuOpen", "MenuObject hintBtn");
         Assert.True(menu.HintConfirm.activeSelf);
 
@@ -475,7 +478,7 @@ public class JobTests
     {
         Play.Start();
         SoundManager sound = Play.Find<SoundManager>();
-        var clips = new System.Collections.Generic.HashSet<string>();
+        var clips = new HashSet<string>();
         foreach (var method in typeof(SoundManager).GetMethods().Where(m => m.Name.StartsWith("Play")))
         {
             Assert.Contains("[sound] play ", Play.Tap("SoundManager " + method.Name));
@@ -538,7 +541,7 @@ public class JobTests
         Play.Reset();
         var marker = new GameObject("Marker").AddComponent<Gizmo>();
         marker.transform.position = new Vector3(1f, 2f, 3f);
-        typeof(Gizmo).GetMethod("OnDrawGizmos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(marker, null);
+        typeof(Gizmo).GetMethod("OnDrawGizmos", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(marker, null);
         Assert.Contains("[gizmo] wire sphere at (1, 2, 3) radius 0.3 colour RGBA(1.000, 0.922, 0.016, 1.000)", Play.Output);
     }
 }
