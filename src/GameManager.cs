@@ -1133,8 +1133,8 @@ public class GameManager : MonoBehaviour
                 y = Screen.height / 2;
                 if (tarObj.transform.localPosition.y >= 0)
                 {
-                    y -= tarObj.transform.localPosition.y * createScaleHeight;
-                    y -= tarObj.GetComponent<RectTransform>().sizeDelta.y * createScaleHeight / 2;
+                    y -= tarObj.transform.localPosition.y * createScaleWidth;
+                    y -= tarObj.GetComponent<RectTransform>().sizeDelta.y * createScaleWidth / 2;
 
                 }
                 else

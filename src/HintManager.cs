@@ -102,11 +102,11 @@ public class HintManager : MonoBehaviour
         "The handle of the steak cover is \"left, right, upper left\". Let's match the stove's knob.",
         "Let raw meat be used as an iron plate on a stove.",
         "Let's put the steak in the table at the back.",
-        "\"SPPSPSSP\" when looking at the S and P alphabet written in Mill in order of the table number of the table. If you replace S = star, P = circle with reference to SpecialPrice, it will be \"star star round star star star\" so I will enter it.",
+        "\"SPPSPSSP\" when looking at the S and P alphabet written in Mill in order of the table number of the table. If you replace S = star, P = circle with reference to SpecialPrice, it will be \"star circle circle star circle star star circle\" so I will enter it.",
         "Let's attach the adhesive to the freezer and then attach the handle.",
         "Let's melt ice with iron plates.",
         "The character of the iron plate is 11:35. Let's match the hands of the clock.",
-        "The order of the wine bottle is \"red green red red green green green\", if we apply the number of the place where the arrow of the dart stuck, it will be \"241419\" so I will enter it.",
+        "The order of the wine bottle is \"red green red red green green\", if we apply the number of the place where the arrow of the dart stuck, it will be \"241419\" so I will enter it.",
         "Let's escape with keys."
     };
 

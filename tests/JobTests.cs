@@ -375,6 +375,7 @@ public class JobTests
     [InlineData(true, SystemLanguage.Japanese, 3, 1, "どこかに隠された５つのアイテムを探して扉から脱出しよう。")]
     [InlineData(false, SystemLanguage.Japanese, 20, 2, "鍵を使って脱出しよう。")]
     [InlineData(false, SystemLanguage.English, 10, 2, "Since A = 21980, B = 4795, C = 980, A + B - C = 25795, so I will enter it in the refrigerator.")]
+    [InlineData(false, SystemLanguage.English, 15, 2, "\"SPPSPSSP\" when looking at the S and P alphabet written in Mill in order of the table number of the table. If you replace S = star, P = circle with reference to SpecialPrice, it will be \"star circle circle star circle star star circle\" so I will enter it.")]
     [InlineData(false, SystemLanguage.English, 21, 2, "It looks like nothing anymore. Let 's leave the room soon.")]
     [InlineData(true, SystemLanguage.Japanese, 3, 2, "どこかに隠された５つのアイテムを探して部屋から出よう。")]
     [InlineData(true, SystemLanguage.English, 3, 2, "Let's get out of the room looking for 5 items hidden somewhere.")]
