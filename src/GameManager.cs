@@ -2069,7 +2069,7 @@ public class GameManager : MonoBehaviour
                 break;
             case 13:
                 //終わるのへ
-                Invoke("endMovie_AtticDoor", 1.6f);
+                Invoke("endMovie_ToiletDoor", 1.6f);
 
                 break;
             case 14:
@@ -3057,7 +3057,7 @@ public class GameManager : MonoBehaviour
         fadeInModule(Movie_ToiletDoor01, 13);
     }
 
-    private void endMovie_AtticDoor()
+    private void endMovie_ToiletDoor()
     {
         Movie_ToiletDoor00.SetActive(false);
         Movie_ToiletDoor01.SetActive(false);
@@ -3708,12 +3708,12 @@ public class GameManager : MonoBehaviour
             setBoolCheck("setBlueCardKey", true);
             SoundManager.Instance.PlaySwitchOn();
             Set_BlueCardKey_00.SetActive(true);
-            Invoke("BlueCardKey_00", 1f);
+            Invoke("delayBlueCardKey_00", 1f);
         }
     }
 
 
-    private void BlueCardKey_00()
+    private void delayBlueCardKey_00()
     {
         fadeInModule(floor05Zoom02[0], 10);
     }
