@@ -2165,16 +2165,16 @@ public class GameManager : MonoBehaviour
     private bool checkArrayNum(int[] checkTarArray, int[] checkAnsArray)
     {
 
-        int num = 0;
+        int i = 0;
         bool isOk = true;
 
-        foreach (var p in checkTarArray)
+        foreach (var num in checkTarArray)
         {
-            if (p != checkAnsArray[num])
+            if (num != checkAnsArray[i])
             {
                 isOk = false;
             }
-            num++;
+            i++;
         }
         return isOk;
     }
