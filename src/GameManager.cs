@@ -2214,7 +2214,6 @@ public class GameManager : MonoBehaviour
     {
         setBoolCheck(strItemName, true);
 
-        ItemManager itemManager = this.ItemManager.GetComponent<ItemManager>();
         itemManager.setItemList(strItemName);
 
         SoundManager.Instance.PlayGetItemAudio();
@@ -2225,7 +2224,6 @@ public class GameManager : MonoBehaviour
      */
     private void delItem(string strItemName)
     {
-        ItemManager itemManager = this.ItemManager.GetComponent<ItemManager>();
         itemManager.delItemList(strItemName);
     }
 

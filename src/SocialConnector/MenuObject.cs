@@ -68,7 +68,7 @@ namespace SocialConnector
             gameManager = GameObj.GetComponent<GameManager>();
             // The loaded array is not kept, so this call only forces the Images resources into
             // memory.
-            Object[] objects = Resources.LoadAll("Images", typeof(GameObject));
+            Resources.LoadAll("Images", typeof(GameObject));
 
 
         }
