@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class MysteryManager : MonoBehaviour
 {
-	public MysteryManager()
-	{
-
-	}
-
 	private static MysteryManager instance;
 
 	/// <summary>

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ReviewBtnObject : MonoBehaviour
 {
-	public ReviewBtnObject()
-	{
-
-	}
 	/// <summary>
 	/// Store links are read from PlayerPrefs. Other platforms open nothing.
 	/// </summary>

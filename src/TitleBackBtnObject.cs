@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class TitleBackBtnObject : MonoBehaviour
 {
-	public TitleBackBtnObject()
-	{
-
-	}
 	// Use this for initialization
 	void Start()
 	{
