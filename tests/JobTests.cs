@@ -8,11 +8,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job in the list of jobs, started as the game starts.</summary>
+/// <summary>One test for each of the game's jobs, started as the game starts.</summary>
 public class JobTests
 {
     [Fact]
-    public void Job01_StartRestoresProgressAndAcceptsInputAfterTwoSeconds()
+    public void StartRestoresProgressAndAcceptsInputAfterTwoSeconds()
     {
         Play.Reset();
         PlayerPrefs.SetInt("Item_YellowCardKey_00", 1);
@@ -40,7 +40,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_TurnsWrapAroundTheFourRoomsAndBringAdPanel0WithRoom02()
+    public void TurnsWrapAroundTheFourRoomsAndBringAdPanel0WithRoom02()
     {
         Play.Start(language: SystemLanguage.English);
         GameManager game = Play.Game;
@@ -61,7 +61,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ZoomsStepInAndOutAndFloorsOpenFromTheirDoors()
+    public void ZoomsStepInAndOutAndFloorsOpenFromTheirDoors()
     {
         Play.Start();
         GameManager game = Play.Game;
@@ -102,7 +102,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_PickingUpAnItemFillsTheFirstFreeSlotAndSavesIt()
+    public void PickingUpAnItemFillsTheFirstFreeSlotAndSavesIt()
     {
         Play.Start();
         GameManager game = Play.Game;
@@ -119,7 +119,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_SlotTapsSelectThenOpenThenCloseTheCloseUp()
+    public void SlotTapsSelectThenOpenThenCloseTheCloseUp()
     {
         Play.Start();
         ItemManager items = Play.Items;
@@ -150,7 +150,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_TwoPartsJoinAndGlueMakesTheToiletKey()
+    public void TwoPartsJoinAndGlueMakesTheToiletKey()
     {
         Play.Start();
         ItemManager items = Play.Items;
@@ -172,7 +172,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_TheRightItemPlaysTheCutSceneAndAWrongOneDoesNot()
+    public void TheRightItemPlaysTheCutSceneAndAWrongOneDoesNot()
     {
         Play.Reset();
         PlayerPrefs.SetString("item0", "Item_Napkin_00");
@@ -210,7 +210,7 @@ public class JobTests
     [InlineData("Btn_R03_Jukebox00_00", "Btn_R03_JukeBox", 10, "4 8 6 9", "checkJukeBox", "floor03Zoom02_0")]
     [InlineData("Btn_R05_Stove00_00", "Btn_R05_StoveKnob", 8, "6 2 7", "isOkKnob", "R05_Stove00_02")]
     [InlineData("Btn_R06_Clock00_00", "Btn_R06_ClockHand", 12, "11 7", "isOkClock", "floor06Zoom02_1")]
-    public void Job08_DialsOpenOnlyOnTheAnswer(string view, string dial, int positions, string answer, string flag, string solvedView)
+    public void DialsOpenOnlyOnTheAnswer(string view, string dial, int positions, string answer, string flag, string solvedView)
     {
         Play.Start();
         Play.Tap("GameManager " + view);
@@ -226,7 +226,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_TheLastKeyOpensTheDoorToTheCredits()
+    public void TheLastKeyOpensTheDoorToTheCredits()
     {
         Play.Reset();
         PlayerPrefs.SetString("item0", "Item_LastKey_00");
@@ -243,7 +243,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_TheBonusRoundOpensSolvedAndFiveSpoonsLeadToTheCredits()
+    public void TheBonusRoundOpensSolvedAndFiveSpoonsLeadToTheCredits()
     {
         Play.Start("TitleScene");
         Play.Tap("TitleBackBtnObject goBonusBtn");
@@ -266,7 +266,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_ProgressSurvivesARestart()
+    public void ProgressSurvivesARestart()
     {
         string prefs = Path.Combine(Path.GetTempPath(), "escape-game-restart-test.json");
         File.Delete(prefs);
@@ -299,7 +299,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_ThePauseMenuHidesTheAdsUnderItAndClosingRestoresThem()
+    public void ThePauseMenuHidesTheAdsUnderItAndClosingRestoresThem()
     {
         Play.Start(language: SystemLanguage.English);
         GameManager game = Play.Game;
@@ -324,7 +324,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_VolumeSlidersSetTheSourcesAndAreReadBackAtStart()
+    public void VolumeSlidersSetTheSourcesAndAreReadBackAtStart()
     {
         Play.Start();
         SoundManager sound = Play.Find<SoundManager>();
@@ -346,7 +346,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_TheRewardedVideoUnlocksTheHintAndTheAnswerOfTheStage()
+    public void TheRewardedVideoUnlocksTheHintAndTheAnswerOfTheStage()
     {
         Play.Start();
         var menu = Play.Find<MenuObject>();
@@ -380,7 +380,7 @@ public class JobTests
     [InlineData(true, SystemLanguage.Japanese, 3, 2, "どこかに隠された５つのアイテムを探して部屋から出よう。")]
     [InlineData(true, SystemLanguage.English, 3, 2, "Let's get out of the room looking for 5 items hidden somewhere.")]
     [InlineData(false, SystemLanguage.Japanese, 3, 0, "")]
-    public void Job15_HintAndAnswerTextsByStage(bool bonus, SystemLanguage language, int stage, int hintOrAnswer, string text)
+    public void HintAndAnswerTextsByStage(bool bonus, SystemLanguage language, int stage, int hintOrAnswer, string text)
     {
         Play.Start(language: language);
         HintManager hints = Play.Find<HintManager>();
@@ -393,7 +393,7 @@ public class JobTests
     [Theory]
     [InlineData("goTitleBtn", "TitleScene")]
     [InlineData("goSelectBtn", "SelectScene")]
-    public void Job16_LeavingFadesTheScreenAndLoadsTheScene(string button, string scene)
+    public void LeavingFadesTheScreenAndLoadsTheScene(string button, string scene)
     {
         Play.Start();
         string said = Play.Tap("GameManager menuOpen", "MenuObject " + button);
@@ -403,7 +403,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_ReviewOpensTheStorePageOnAndroidAndIos()
+    public void ReviewOpensTheStorePageOnAndroidAndIos()
     {
         Play.Start();
         string android = PlayerPrefs.GetString("Android_Review"), ios = PlayerPrefs.GetString("iOS_Review");
@@ -421,7 +421,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_TheShareSheetGetsTheStoredTextAndTheIconPath()
+    public void TheShareSheetGetsTheStoredTextAndTheIconPath()
     {
         Play.Start();
         string text = PlayerPrefs.GetString("TwitterText");
@@ -433,7 +433,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_CreditButtonsGoToTheTitleOtherAppsAndTheBonusRound()
+    public void CreditButtonsGoToTheTitleOtherAppsAndTheBonusRound()
     {
         Play.Start("CreditScene");
         Assert.Contains("[url] http://apps.example/?page_id=1775", Play.Tap("TitleBackBtnObject goOtherApp"));
@@ -448,7 +448,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_TheLoadingScreenShowsProgressAndReachesTheGame()
+    public void TheLoadingScreenShowsProgressAndReachesTheGame()
     {
         string said = Play.Start("LoadScene");
         int first = said.IndexOf("[slider] slider = 0.3"), last = said.IndexOf("[slider] slider = 0.9"), game = said.IndexOf("[scene] Scenes/GameScene");
@@ -458,7 +458,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job21_AdsShowAtTheirPanelAndComeBackAsViewsChange()
+    public void AdsShowAtTheirPanelAndComeBackAsViewsChange()
     {
         Play.Start();
         string said = Play.Tap("GameManager turnR", "GameManager turnR");
@@ -475,7 +475,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job22_EachSoundPlaysItsOwnEffectOnTheEffectsSource()
+    public void EachSoundPlaysItsOwnEffectOnTheEffectsSource()
     {
         Play.Start();
         SoundManager sound = Play.Find<SoundManager>();
@@ -491,7 +491,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job23_AMemoryWarningCollectsAndUnloadsWithItsLogLines()
+    public void AMemoryWarningCollectsAndUnloadsWithItsLogLines()
     {
         Play.Start("TitleScene");
         string said = Play.Tap("MemoryWarningReciever DidReceiveMemoryWarning low");
@@ -501,7 +501,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job24_AChangedSliderValueIsLogged()
+    public void AChangedSliderValueIsLogged()
     {
         Play.Start("TitleScene");
         Assert.Contains("[log] lever0.8", Play.Tap("slider set_value 0.8"));
@@ -509,7 +509,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job25_ItemChecksAreTrueForTheirOneItem()
+    public void ItemChecksAreTrueForTheirOneItem()
     {
         Play.Start();
         MysteryManager mystery = MysteryManager.Instance;
@@ -520,7 +520,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job26_TheSceneSingletonIsFoundOnceAndASecondIsReported()
+    public void TheSceneSingletonIsFoundOnceAndASecondIsReported()
     {
         Play.Start("TitleScene");
         ReviewManager first = ReviewManager.Instance;
@@ -537,7 +537,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job27_TheEditorMarkerDrawsAWireSphereOfItsSizeAndColour()
+    public void TheEditorMarkerDrawsAWireSphereOfItsSizeAndColour()
     {
         Play.Reset();
         var marker = new GameObject("Marker").AddComponent<Gizmo>();
