@@ -2139,7 +2139,7 @@ public class GameManager : MonoBehaviour
 
                 break;
             case 29:
-                Invoke("movieMovie_Door01", 1.6f);
+                Invoke("movie_Movie_Door01", 1.6f);
 
                 break;
             case 30:
@@ -2413,7 +2413,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    private void movieMovie_Door01()
+    private void movie_Movie_Door01()
     {
         SoundManager.Instance.PlayKeyOpen();
         fadeInModule(Movie_Door01, 30);
